@@ -1,0 +1,12 @@
+using Lean.Touch;
+using UnityEngine;
+using Alrelix;
+public class deneme : MonoBehaviour {
+    public GameObject a;
+    public void denemme(LeanFinger deneme)
+    {
+        // Spawns a at the touch point, 10 units from the camera.
+        Instantiate(a, deneme.GetWorldPosition(10, null), Quaternion.identity);
+
+    }
+}

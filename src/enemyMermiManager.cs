@@ -1,0 +1,145 @@
+using UnityEngine;
+using System.Collections;
+
+public class enemyMermiManager : MonoBehaviour
+{
+	public int carpmaSayisi;
+	public GameObject particleMermi;
+	public GameObject particlepatlama;
+
+	private SimplePool<GameObject> patlamaPartikulHavuzu;
+
+
+	void Start ()
+	{
+		patlamaPartikulHavuzu = new SimplePool<GameObject>(particlepatlama);
+
+	}
+
+
+
+	public void PatlamaEfekti(Vector3 pozisyon)
+	{
+		GameObject patlamaEfekti = patlamaPartikulHavuzu.Pop();
+		Transform trans = patlamaEfekti.transform;
+		trans.position = pozisyon;
+		trans.rotation = Quaternion.identity;
+
+		StartCoroutine(PatlamaEfektiYokEtCoroutine(patlamaEfekti));
+	}
+	IEnumerator PatlamaEfektiYokEtCoroutine(GameObject patlamaEfekti)
+	{
+
+		yield return new WaitForSeconds(10);
+		patlamaPartikulHavuzu.Push(patlamaEfekti);
+	}
+	void OnTriggerEnter2D(Collider2D collision)
+	{
+		if(collision.tag=="lego"){
+
+			Destroy(gameObject);
+			GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+
+		}
+
+	}
+
+	void OnCollisionEnter2D (Collision2D collision)
+	{
+
+		carpmaSayisi++;
+		if(carpmaSayisi==2 && collision.collider.tag != "player"){
+
+			Destroy(gameObject);
+			GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+
+		}
+
+
+
+		bool collideFromLeft=false;
+		bool collideFromTop=false;
+		bool collideFromRight=false;
+		bool collideFromBottom=false;
+
+
+		Collider2D coll = collision.collider;
+		float height=coll.gameObject.GetComponent<Collider2D>().bounds.size.x;
+		float width=coll.gameObject.GetComponent<Collider2D>().bounds.size.y;
+		float spriteWidth=coll.bounds.size.x;
+
+
+
+
+		if(coll.gameObject.tag=="lego"){
+
+			Vector3 hit = collision.contacts[0].point;
+			Vector3 pCenter = coll.bounds.center;
+			if (hit.y > pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				collideFromTop = true;
+			} else if (hit.y < pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				collideFromBottom = true;
+			} else if (hit.x > pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				collideFromRight = true;
+			} else if (hit.x < pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				collideFromLeft = true;
+			} 
+
+
+
+			if(collideFromBottom || collideFromTop){
+
+			gameObject.transform.rotation = Quaternion.Euler (0, 0, -(this.transform.rotation.eulerAngles.z)+180);
+
+				Debug.Log("altson rotation:"+this.transform.rotation.eulerAngles.z);
+
+			} else if (collideFromRight || collideFromLeft){
+
+				gameObject.transform.rotation = Quaternion.Euler (0, 0, -(this.transform.rotation.eulerAngles.z));
+
+
+
+				Debug.Log("yanson rotation:"+this.transform.rotation.eulerAngles.z);
+			}
+
+		}
+
+
+
+		if(collision.collider.tag=="player"){
+
+
+			collision.collider.GetComponent<Rigidbody2D>().velocity= new Vector3(0,0);
+			collision.collider.GetComponent<Rigidbody2D>().angularVelocity=0.0f;
+
+			GameObject.Find("GameManager").GetComponent<GameManager>().vuruldum();
+			if(GameObject.Find("GameManager").GetComponent<GameManager>().can==0){
+				PatlamaEfekti(new Vector3((collision.collider.transform.position.x)-0.04f,(collision.collider.transform.position.y)+0.01f,-7.2f));
+				Destroy (collision.collider.transform.parent.gameObject);
+
+				GameObject.Find("GameManager").GetComponent<GameManager>().tankPatlaSesCal();
+			}
+			else{
+				GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+
+				if (PlayerPrefs.GetInt ("vibrate", 1) == 1) {
+
+					#if UNITY_ANDROID
+
+					Vibration.Vibrate();
+
+
+
+
+					#endif
+				}
+
+			}
+
+
+
+			Destroy(gameObject);
+		}
+	}
+
+}
