@@ -1,0 +1,15 @@
+// Starts the game at the menu and hands it the commands typed on standard input, one a line.
+using System;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Console.WriteLine(Host.Help);
+        Host.Open("menu");
+        string line;
+        while ((line = Console.ReadLine()) != null && Host.Run(line))
+        {
+        }
+    }
+}
