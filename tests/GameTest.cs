@@ -36,3 +36,14 @@ public abstract class GameTest : IDisposable
 
     protected static int Count(string name) => Engine.Roots.Count(o => o.name == name);
 }
+
+public static class Frames
+{
+    /// <summary>Runs frames until the condition holds, for at most five seconds.</summary>
+    public static void Until(Func<bool> condition)
+    {
+        for (int i = 0; i < 300 && !condition(); i++)
+            Host.Run("wait 0.0167");
+        Assert.True(condition());
+    }
+}
