@@ -127,7 +127,19 @@ public static class Host
     /// <summary>Prints an object and its children with what a player would see of them.</summary>
     static void Show(GameObject go, int depth)
     {
-        var parts = new List<string> { new string(' ', depth * 2) + go.name };
+        Transform t = go.transform;
+        var children = Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).gameObject).ToList();
+        // One or two plain children, such as a button's label, share their parent's line.
+        bool inline = children.Count <= 2 && children.All(c => c.transform.childCount == 0);
+        Console.WriteLine(new string(' ', depth * 2) + Describe(go)
+            + (inline ? string.Concat(children.Select(c => "  | " + Describe(c))) : ""));
+        if (!inline)
+            children.ForEach(child => Show(child, depth + 1));
+    }
+
+    static string Describe(GameObject go)
+    {
+        var parts = new List<string> { go.name };
         Transform t = go.transform;
         if (go.tag != "Untagged")
             parts.Add("[" + go.tag + "]");
@@ -152,8 +164,6 @@ public static class Host
             }
         if (!go.activeSelf)
             parts.Add("(inactive)");
-        Console.WriteLine(string.Join("  ", parts));
-        for (int i = 0; i < t.childCount; i++)
-            Show(t.GetChild(i).gameObject, depth + 1);
+        return string.Join("  ", parts);
     }
 }

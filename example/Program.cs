@@ -7,6 +7,7 @@ public static class Program
     {
         Console.WriteLine(Host.Help);
         Host.Open("menu");
+        Host.Run("show");
         string line;
         while ((line = Console.ReadLine()) != null && Host.Run(line))
         {

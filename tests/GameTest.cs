@@ -16,6 +16,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Console.SetOut(printed);
+        Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
         Host.Open("menu");
     }
 
