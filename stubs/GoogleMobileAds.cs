@@ -13,7 +13,7 @@ namespace GoogleMobileAds.Api
         public override string ToString() => name;
     }
 
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Top }
 
     public class AdRequest
     {

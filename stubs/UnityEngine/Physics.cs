@@ -47,7 +47,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
@@ -66,7 +65,7 @@ namespace UnityEngine
                 if (Slab(origin.x, d.x, b.min.x, b.max.x, ref enter, ref exit)
                     && Slab(origin.y, d.y, b.min.y, b.max.y, ref enter, ref exit)
                     && (!nearest || enter < nearest.distance))
-                    nearest = new RaycastHit2D { collider = box, point = origin + d * enter, distance = enter };
+                    nearest = new RaycastHit2D { collider = box, distance = enter };
             }
             return nearest;
         }
