@@ -24,6 +24,9 @@ public class PlayerTests : GameTest
         Get<JoystickUI>("Tank").hareketModu = HareketModu.SadeceY;
         Run("drag Tank 100 -50", "release Tank");
         Assert.Equal((3.1f, -3.05f), (Tank.position.x, Tank.position.y), new Near());
+        Get<JoystickUI>("Tank").hareketModu = HareketModu.SadeceX;
+        Run("drag Tank 50 100", "release Tank");
+        Assert.Equal((3.15f, -3.05f), (Tank.position.x, Tank.position.y), new Near());
 
         // Against a wall the tank moves in the physics steps, 50 a second, not in the 60 frames.
         Get<JoystickUI>("Tank").hareketModu = HareketModu.XveY;
