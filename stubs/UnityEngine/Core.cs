@@ -50,8 +50,7 @@ namespace UnityEngine
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
