@@ -637,11 +637,14 @@ public class GameManager : MonoBehaviour {
         // Hits after that are counted but schedule nothing more.
         if(tankVurma == levelMax) {
             // The two-second delay lets the last explosion play before the screen freezes. Victory
-            // re-checks gameOver, so a defeat during the delay shows no victory panel.
+            // re-checks gameOver, so a defeat during the delay shows no victory panel and no ads.
             Invoke("Victory", 2);
         }
     }
     public void Victory() {
+        // A defeat during the delay shows its ads in GameOver, so they are not shown here too.
+        if(gameOver == true)
+            return;
         GameObject.Find("Main Camera").GetComponent<tanktakip>().reklamObjesi.Hide();
         GameObject.Find("Main Camera").GetComponent<tanktakip>().victoryOver.Show();
         // The extra ad object is only shown on even-numbered levels, both here and in GameOver.

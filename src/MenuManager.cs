@@ -301,6 +301,7 @@ public class MenuManager : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("music", 1) == 1)
         {
+            baslangic = true;
             if (Application.systemLanguage == SystemLanguage.Turkish)
             {
                 toggleMusic.isOn = true;
@@ -309,7 +310,6 @@ public class MenuManager : MonoBehaviour
             {
                 toggleMusicen.isOn = true;
             }
-            baslangic = true;
             GetComponent<AudioSource>().Play();
         }
         if (PlayerPrefs.GetInt("sound", 1) == 0)

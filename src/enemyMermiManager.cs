@@ -25,7 +25,7 @@ public class enemyMermiManager : MonoBehaviour
 		trans.position = pozisyon;
 		trans.rotation = Quaternion.identity;
 
-		StartCoroutine(PatlamaEfektiYokEtCoroutine(patlamaEfekti));
+		GameObject.Find("GameManager").GetComponent<GameManager>().StartCoroutine(PatlamaEfektiYokEtCoroutine(patlamaEfekti));
 	}
 	IEnumerator PatlamaEfektiYokEtCoroutine(GameObject patlamaEfekti)
 	{

@@ -25,8 +25,9 @@ public class mermiManager : MonoBehaviour
         tr.position = pozisyon;
         tr.rotation = Quaternion.identity;
 
-        // Each blast goes back to the pool after 10 seconds.
-        StartCoroutine(PatlamaEfektiYokEtCoroutine(patlamaEfekti));
+        // Each blast goes back to the pool after 10 seconds. The GameManager runs the wait, because
+        // this shell is destroyed on the hit that plays the blast.
+        GameObject.Find("GameManager").GetComponent<GameManager>().StartCoroutine(PatlamaEfektiYokEtCoroutine(patlamaEfekti));
     }
 
     IEnumerator PatlamaEfektiYokEtCoroutine(GameObject patlamaEfekti)

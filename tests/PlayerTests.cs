@@ -79,7 +79,7 @@ public class PlayerTests : GameTest
     [Fact]
     public void ShellsBounceVanishAndDestroyEnemies()
     {
-        Play("level1");
+        Play("level2");
         Run("tap 640 960", "tap 640 960", "tap 640 960", "tap 640 960");
         Shell.transform.rotation = Quaternion.Euler(0, 0, 30);
         Run("hit mermi(Clone) Walls/lego3 0 5.5");
@@ -98,6 +98,12 @@ public class PlayerTests : GameTest
         Assert.Equal((1, 1), (Count("mermi(Clone)"), Count("patlama(Clone)")));
         Assert.Equal(1, Game.tankVurma);
         Assert.Contains(GameObject.Find("GameManager").GetComponent<AudioSource>().oneShots, clip => clip.name == "patlama");
+
+        // Ten seconds on, the blast is back in its pool and hidden, though its shell is gone.
+        Object.Destroy(GameObject.Find("Enemy1"));
+        Object.Destroy(GameObject.Find("Enemy3"));
+        Run("wait 10.1");
+        Assert.False(System.Linq.Enumerable.Single(Engine.Roots, o => o.name == "patlama(Clone)").activeSelf);
     }
 
     [Fact]
