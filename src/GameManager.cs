@@ -642,15 +642,12 @@ public class GameManager : MonoBehaviour {
         }
     }
     public void Victory() {
-        // A defeat during the delay shows its ads in GameOver, so they are not shown here too.
-        if(gameOver == true)
-            return;
-        GameObject.Find("Main Camera").GetComponent<tanktakip>().reklamObjesi.Hide();
-        GameObject.Find("Main Camera").GetComponent<tanktakip>().victoryOver.Show();
-        // The extra ad object is only shown on even-numbered levels, both here and in GameOver.
-        if(level%2 == 0)
-            GameObject.Find("Main Camera").GetComponent<tanktakip>().gecis.Show();
         if(gameOver == false) {
+            GameObject.Find("Main Camera").GetComponent<tanktakip>().reklamObjesi.Hide();
+            GameObject.Find("Main Camera").GetComponent<tanktakip>().victoryOver.Show();
+            // The extra ad object is only shown on even-numbered levels, both here and in GameOver.
+            if(level%2 == 0)
+                GameObject.Find("Main Camera").GetComponent<tanktakip>().gecis.Show();
             // Reaching victory stores 1 under the key "level" plus the next number, for example
             // "level8" after level 7. The level number is an int, so the Parse and Trim return the
             // same value.
