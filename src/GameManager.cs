@@ -649,27 +649,26 @@ public class GameManager : MonoBehaviour {
             if(level%2 == 0)
                 GameObject.Find("Main Camera").GetComponent<tanktakip>().gecis.Show();
             // Reaching victory stores 1 under the key "level" plus the next number, for example
-            // "level8" after level 7. The level number is an int, so the Parse and Trim return the
-            // same value.
-            PlayerPrefs.SetInt("level" + (int.Parse(level.ToString().Trim()) + 1), 1);
+            // "level8" after level 7.
+            PlayerPrefs.SetInt("level" + (level + 1), 1);
             // The medal is stored as 1 for gold, 2 for silver and 3 for bronze, with 0 meaning
             // none. A stored medal is only overwritten by a better one, that is a smaller non-zero
             // number. Example: a stored 2 is replaced by 1 but kept against 3.
             if(can == 3) {
                 canskor = 1000;
                 GameObject.Find("Canvas/Victory").transform.GetChild(12).GetComponent<Image>().sprite = medalGold;
-                if(PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) > 1 || PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) == 0)
-                    PlayerPrefs.SetInt("levelm" + level.ToString().Trim(), 1);
+                if(PlayerPrefs.GetInt("levelm" + level, 0) > 1 || PlayerPrefs.GetInt("levelm" + level, 0) == 0)
+                    PlayerPrefs.SetInt("levelm" + level, 1);
             } else if(can == 2) {
                 canskor = 600;
                 GameObject.Find("Canvas/Victory").transform.GetChild(12).GetComponent<Image>().sprite = medalSilver;
-                if(PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) > 2 || PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) == 0)
-                    PlayerPrefs.SetInt("levelm" + level.ToString().Trim(), 2);
+                if(PlayerPrefs.GetInt("levelm" + level, 0) > 2 || PlayerPrefs.GetInt("levelm" + level, 0) == 0)
+                    PlayerPrefs.SetInt("levelm" + level, 2);
             } else if(can == 1) {
                 canskor = 300;
                 GameObject.Find("Canvas/Victory").transform.GetChild(12).GetComponent<Image>().sprite = medalBronze;
-                if(PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) > 3 || PlayerPrefs.GetInt("levelm" + level.ToString().Trim(), 0) == 0)
-                    PlayerPrefs.SetInt("levelm" + level.ToString().Trim(), 3);
+                if(PlayerPrefs.GetInt("levelm" + level, 0) > 3 || PlayerPrefs.GetInt("levelm" + level, 0) == 0)
+                    PlayerPrefs.SetInt("levelm" + level, 3);
             }
 
             GameObject.Find("Canvas/Victory").transform.GetChild(4).GetComponent<Text>().text = levelskor.ToString();

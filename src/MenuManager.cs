@@ -70,7 +70,7 @@ public class MenuManager : MonoBehaviour
         for (int j=0; j < GameObject.Find("Canvas/levelSEC").transform.childCount; j++)
         {
             
-            if (PlayerPrefs.GetInt("level"+GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name,0) == 1 || GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name.ToString()=="1"  || Dmode)
+            if (PlayerPrefs.GetInt("level"+GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name,0) == 1 || GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name=="1"  || Dmode)
             {
                
                 // "ilkacmaogren" defaults to 1. While it stays 1, every unlocked page 1 button
@@ -95,18 +95,18 @@ public class MenuManager : MonoBehaviour
                 GameObject.Find("Canvas/levelSEC").transform.GetChild(j).GetComponent<Image>().sprite = levelacik;
                 // Each level button needs child 0 holding a Text, which shows the button's name as
                 // its label, and child 1 holding the medal Image.
-                GameObject.Find("Canvas/levelSEC").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name.ToString();
+                GameObject.Find("Canvas/levelSEC").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name;
                 // Medal code in "levelm<name>": 1 is gold, 2 silver, 3 bronze. Any other value,
                 // including a missing key (default 0), shows the white medal.
-                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name.ToString(), 0) == 1)
+                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name, 0) == 1)
                 {
                     GameObject.Find("Canvas/levelSEC").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalgold;
                 }
-                else if(PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name.ToString(), 0) == 2)
+                else if(PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name, 0) == 2)
                 {
                     GameObject.Find("Canvas/levelSEC").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalsilver;
                 }
-                else if(PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name.ToString(), 0) == 3)
+                else if(PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC").transform.GetChild(j).name, 0) == 3)
                 {
                     GameObject.Find("Canvas/levelSEC").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalbronze;
                 }
@@ -132,7 +132,7 @@ public class MenuManager : MonoBehaviour
         {
 
 
-            if (PlayerPrefs.GetInt("level" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name, 0) == 1 || GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name.ToString()=="1" || Dmode)
+            if (PlayerPrefs.GetInt("level" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name, 0) == 1 || GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name=="1" || Dmode)
             {
                
 
@@ -140,16 +140,16 @@ public class MenuManager : MonoBehaviour
                 // shift the scene each button loads.
                 GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).GetComponent<Button>().onClick.AddListener(artikyukle(j + 21));
                 GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).GetComponent<Image>().sprite = levelacik;
-                GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name.ToString();
-                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name.ToString(), 0) == 1)
+                GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name;
+                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name, 0) == 1)
                 {
                     GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalgold;
                 }
-                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name.ToString(), 0) == 2)
+                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name, 0) == 2)
                 {
                     GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalsilver;
                 }
-                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name.ToString(), 0) == 3)
+                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).name, 0) == 3)
                 {
                     GameObject.Find("Canvas/levelSEC1").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalbronze;
                 }
@@ -171,22 +171,22 @@ public class MenuManager : MonoBehaviour
         {
 
             
-            if (PlayerPrefs.GetInt("level" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name, 0) == 1 || GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name.ToString()=="1"||Dmode)
+            if (PlayerPrefs.GetInt("level" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name, 0) == 1 || GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name=="1"||Dmode)
             {
                
 
                 GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).GetComponent<Button>().onClick.AddListener(artikyukle(j + 41));
                 GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).GetComponent<Image>().sprite = levelacik;
-                GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name.ToString();
-                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name.ToString(), 0) == 1)
+                GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name;
+                if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name, 0) == 1)
                 {
                     GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalgold;
                 }
-                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name.ToString(), 0) == 2)
+                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name, 0) == 2)
                 {
                     GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalsilver;
                 }
-                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name.ToString(), 0) == 3)
+                else if (PlayerPrefs.GetInt("levelm" + GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).name, 0) == 3)
                 {
                     GameObject.Find("Canvas/levelSEC2").transform.GetChild(j).transform.GetChild(1).GetComponent<Image>().sprite = medalbronze;
                 }

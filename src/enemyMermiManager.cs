@@ -38,7 +38,7 @@ public class enemyMermiManager : MonoBehaviour
 		if(collision.tag=="lego"){
 
 			Destroy(gameObject);
-			GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+			Instantiate(particleMermi,transform.position,Quaternion.identity);
 
 		}
 
@@ -51,7 +51,7 @@ public class enemyMermiManager : MonoBehaviour
 		if(carpmaSayisi==2 && collision.collider.tag != "player"){
 
 			Destroy(gameObject);
-			GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+			Instantiate(particleMermi,transform.position,Quaternion.identity);
 
 		}
 
@@ -120,7 +120,7 @@ public class enemyMermiManager : MonoBehaviour
 				GameObject.Find("GameManager").GetComponent<GameManager>().tankPatlaSesCal();
 			}
 			else{
-				GameObject Patlama =  Instantiate(particleMermi,transform.position,Quaternion.identity) as GameObject;
+				Instantiate(particleMermi,transform.position,Quaternion.identity);
 
 				if (PlayerPrefs.GetInt ("vibrate", 1) == 1) {
 

@@ -99,7 +99,7 @@ namespace Alrelix
 		public void AtesEt()
 		{
 			//prefabımızı spawnPos değişkeninde tanımlı yere çıkarıyoruz
-			GameObject mermitemp=(GameObject)Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
+			GameObject mermitemp=Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
 			mermitemp.GetComponent<Rigidbody2D>().velocity=mermitemp.transform.up*6f ;
 
 			//ateş etmesi için gerekli kodları çalıştırıyoruz

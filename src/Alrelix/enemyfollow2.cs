@@ -104,11 +104,11 @@ namespace Alrelix
 		public void AtesEt()
 		{
 			//prefabımızı spawnPos değişkeninde tanımlı yere çıkarıyoruz
-			GameObject mermitemp=(GameObject)Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
+			GameObject mermitemp=Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
 			//prefabımızı spawnPos1 değişkeninde tanımlı yere çıkarıyoruz
-			GameObject mermitemp1=(GameObject)Instantiate(mermi,spawnPos1.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z+10));
+			GameObject mermitemp1=Instantiate(mermi,spawnPos1.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z+10));
 			//prefabımızı spawnPos2 değişkeninde tanımlı yere çıkarıyoruz
-			GameObject mermitemp2=(GameObject)Instantiate(mermi,spawnPos2.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z-10));
+			GameObject mermitemp2=Instantiate(mermi,spawnPos2.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z-10));
 			mermitemp.GetComponent<Rigidbody2D>().velocity=mermitemp.transform.up*6f ;
 			mermitemp1.GetComponent<Rigidbody2D>().velocity=mermitemp1.transform.up*6f ;
 			// All three shells share 6 units per second, so they stay level with each other as

@@ -69,7 +69,7 @@ namespace Alrelix
 		public void AtesEt()
 		{
 			//prefabımızı spawnPos değişkeninde tanımlı yere çıkarıyoruz
-			GameObject mermitemp=(GameObject)Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
+			GameObject mermitemp=Instantiate(mermi,spawnPos.transform.position,Quaternion.Euler(0, 0,transform.rotation.eulerAngles.z));
 			mermitemp.GetComponent<Rigidbody2D>().velocity=mermitemp.transform.up*6f;
 			ates.Play();
 			duman.Play();
