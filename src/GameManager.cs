@@ -111,7 +111,7 @@ public class GameManager : MonoBehaviour {
             GameObject.Find("Canvas/GameOver").transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = "RETRY";
 
             GameObject.Find("Canvas/Victory").transform.GetChild(0).GetComponent<Text>().text = "VICTORY";
-            GameObject.Find("Canvas/Victory").transform.GetChild(0).GetComponent<Transform>().localPosition = new Vector3(103.3f,269.1f,0);
+            GameObject.Find("Canvas/Victory").transform.GetChild(0).localPosition = new Vector3(103.3f,269.1f,0);
             GameObject.Find("Canvas/Victory").transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = "MAIN MENU";
             GameObject.Find("Canvas/Victory").transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = "RETRY";
             GameObject.Find("Canvas/Victory").transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = "NEXT LEVEL";

@@ -539,7 +539,7 @@ public class MenuManager : MonoBehaviour
             }
             // A scale of (0, 0, 1) hides the page label while keeping the object active, so
             // GameObject.Find can still reach it later.
-            GameObject.Find("Canvas/sayfa").GetComponent<Transform>().localScale=new Vector3(0, 0, 1);
+            GameObject.Find("Canvas/sayfa").transform.localScale=new Vector3(0, 0, 1);
             // The page resets to 1, so the next Play starts from the first page with its label
             // already showing "1/3".
             sayfa = 1;
@@ -661,7 +661,7 @@ public class MenuManager : MonoBehaviour
         // The forward arrow is shown on entry, because page 1 always has a next page.
         GameObject.Find("Canvas/ileri").GetComponent<Animator>().SetBool("ileri", true);
         // Makes the page label visible again after GeriButon or Escape shrank it to zero.
-        GameObject.Find("Canvas/sayfa").GetComponent<Transform>().localScale = new Vector3(1,1, 1);
+        GameObject.Find("Canvas/sayfa").transform.localScale = new Vector3(1,1, 1);
 
     }
     /// <summary>
@@ -812,7 +812,7 @@ public class MenuManager : MonoBehaviour
                     GameObject.Find("Canvas/geri").GetComponent<Animator>().SetBool("geri", false);
                     GameObject.Find("Canvas/sayfa").GetComponent<Text>().text = "1/3";
                 }
-                GameObject.Find("Canvas/sayfa").GetComponent<Transform>().localScale = new Vector3(0, 0, 1);
+                GameObject.Find("Canvas/sayfa").transform.localScale = new Vector3(0, 0, 1);
                 sayfa = 1;
             }
             else if (info)

@@ -3,10 +3,10 @@ using UnityEngine;
 using Alrelix;
 public class deneme : MonoBehaviour {
     public GameObject a;
-    public void denemme(LeanFinger deneme)
+    public void denemme(LeanFinger parmak)
     {
         // Spawns a at the touch point, 10 units from the camera.
-        Instantiate(a, deneme.GetWorldPosition(10, null), Quaternion.identity);
+        Instantiate(a, parmak.GetWorldPosition(10, null), Quaternion.identity);
 
     }
 }

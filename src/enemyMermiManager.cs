@@ -64,9 +64,8 @@ public class enemyMermiManager : MonoBehaviour
 
 
 		Collider2D coll = collision.collider;
-		float height=coll.gameObject.GetComponent<Collider2D>().bounds.size.x;
-		float width=coll.gameObject.GetComponent<Collider2D>().bounds.size.y;
-		float spriteWidth=coll.bounds.size.x;
+		float width=coll.bounds.size.x;
+		float height=coll.bounds.size.y;
 
 
 
@@ -75,13 +74,13 @@ public class enemyMermiManager : MonoBehaviour
 
 			Vector3 hit = collision.contacts[0].point;
 			Vector3 pCenter = coll.bounds.center;
-			if (hit.y > pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+			if (hit.y > pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 				collideFromTop = true;
-			} else if (hit.y < pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+			} else if (hit.y < pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 				collideFromBottom = true;
-			} else if (hit.x > pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+			} else if (hit.x > pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 				collideFromRight = true;
-			} else if (hit.x < pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+			} else if (hit.x < pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 				collideFromLeft = true;
 			} 
 

@@ -65,9 +65,8 @@ public class mermiManager : MonoBehaviour
         bool ustunden = false;
 
         Collider2D other = collision.collider;
-        float distance = other.GetComponent<Collider2D>().bounds.size.x;
-        float height = other.GetComponent<Collider2D>().bounds.size.y;
         float width = other.bounds.size.x;
+        float height = other.bounds.size.y;
 
 
         if (other.tag == "lego")
@@ -78,15 +77,15 @@ public class mermiManager : MonoBehaviour
             // Side comes from the contact point against the wall centre. Top and bottom are tested
             // first, so a corner inside the x span counts as top or bottom.
             if (cp.y > center.y &&
-            cp.x < center.x + (distance / 2) &&
-             cp.x > center.x - (distance / 2))
+            cp.x < center.x + (width / 2) &&
+             cp.x > center.x - (width / 2))
             {
                 // top
                 ustunden = true;
             }
             else if (cp.y < center.y &&
-            cp.x < center.x + (distance / 2) &&
-            cp.x > center.x - (distance / 2))
+            cp.x < center.x + (width / 2) &&
+            cp.x > center.x - (width / 2))
             {
                 // bottom
                 altindan = true;
@@ -106,14 +105,14 @@ public class mermiManager : MonoBehaviour
             if (altindan == true || ustunden == true)
             {
                 // Top or bottom hit: the angle becomes 180 minus itself, so 30 turns into 150.
-                transform.gameObject.transform.rotation
+                transform.rotation
                 = Quaternion.Euler(0, 0, -transform.rotation.eulerAngles.z + 180);
                 Debug.Log("altson rotation:" + transform.rotation.eulerAngles.z);
             }
             else if (yandansag == true || yandansol == true)
             {
                 // Side hit: the angle is negated, so 30 turns into 330.
-                transform.gameObject.transform.rotation
+                transform.rotation
                 = Quaternion.Euler(0, 0, -transform.rotation.eulerAngles.z);
                 Debug.Log("yanson rotation:" + transform.rotation.eulerAngles.z);
             }

@@ -14,14 +14,14 @@ namespace Alrelix
         /// </summary>
         public static Cooltimer Set(Component component, float cooltime, Action onFinished)
         {
-            var constime = component.GetComponent<Cooltimer>();
-            if (constime == null)
+            var timer = component.GetComponent<Cooltimer>();
+            if (timer == null)
             {
-                constime = component.gameObject.AddComponent<Cooltimer>();
+                timer = component.gameObject.AddComponent<Cooltimer>();
             }
-            constime.cooltime = cooltime;
-            constime.onFinished = onFinished;
-            return constime;
+            timer.cooltime = cooltime;
+            timer.onFinished = onFinished;
+            return timer;
         }
 
         private void Update()

@@ -42,7 +42,7 @@ namespace Alrelix
 		void Update()
 		{
 			//burada tanımladığımız enemyi hareket ettiriyoruz
-			duzelmeposition=new Vector2(followingEnemy.GetComponent<Transform>().transform.position.x,followingEnemy.GetComponent<Transform>().transform.position.y);
+			duzelmeposition=new Vector2(followingEnemy.position.x,followingEnemy.position.y);
 			//eğer ateş etmiyorsa burada harekete devam ediyor
 			if(!atesEdiliyor)
 			{

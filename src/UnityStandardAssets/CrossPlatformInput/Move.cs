@@ -22,7 +22,7 @@ namespace UnityStandardAssets.CrossPlatformInput{
 
 		void Start () {
 
-			tank = gameObject.GetComponent<Transform>();
+			tank = transform;
 		}
 
 		private Quaternion target;
@@ -38,9 +38,9 @@ namespace UnityStandardAssets.CrossPlatformInput{
 			if(!GameObject.Find("GameManager").GetComponent<GameManager>().paused && !GameObject.Find("GameManager").GetComponent<GameManager>().victory && !GameObject.Find("GameManager").GetComponent<GameManager>().gameOver && carpmadurumu ){
 				
 
-				float vertical = GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc.y;
-				float horizontal = GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc.x;
-				sonuc=GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc;
+				float vertical = GetComponent<JoystickUI>().sonuc.y;
+				float horizontal = GetComponent<JoystickUI>().sonuc.x;
+				sonuc=GetComponent<JoystickUI>().sonuc;
 
 				// Each axis is divided by 10 per step, so a stick value of 0.5 moves 0.05 units.
 				tank.position = new Vector2(tank.position.x + horizontal / 10, tank.position.y + vertical / 10);
@@ -75,9 +75,9 @@ namespace UnityStandardAssets.CrossPlatformInput{
 			if(!GameObject.Find("GameManager").GetComponent<GameManager>().paused && !GameObject.Find("GameManager").GetComponent<GameManager>().victory && !GameObject.Find("GameManager").GetComponent<GameManager>().gameOver){
 			
 			
-			sonuc=GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc;
-			float vertical = GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc.y;
-			float horizontal = GetComponent<UnityStandardAssets.CrossPlatformInput.JoystickUI>().sonuc.x;
+			sonuc=GetComponent<JoystickUI>().sonuc;
+			float vertical = GetComponent<JoystickUI>().sonuc.y;
+			float horizontal = GetComponent<JoystickUI>().sonuc.x;
 
 
 
@@ -98,11 +98,8 @@ namespace UnityStandardAssets.CrossPlatformInput{
 		void OnCollisionEnter2D (Collision2D collision)
 		{
 			Collider2D coll = collision.collider;
-			// height holds the wall's horizontal extent and width its vertical one; the side tests
-			// below use them that way.
-			float height=coll.gameObject.GetComponent<Collider2D>().bounds.size.x;
-			float width=coll.gameObject.GetComponent<Collider2D>().bounds.size.y;
-			float spriteWidth=coll.bounds.size.x;
+			float width=coll.bounds.size.x;
+			float height=coll.bounds.size.y;
 
 
 
@@ -111,13 +108,13 @@ namespace UnityStandardAssets.CrossPlatformInput{
 				Vector3 hit = collision.contacts[0].point;
 				Vector3 pCenter = coll.bounds.center;
 				// The first matching side wins; a contact outside both spans sets no flag.
-				if (hit.y > pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				if (hit.y > pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 					collideFromTop = true;
-				} else if (hit.y < pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				} else if (hit.y < pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 					collideFromBottom = true;
-				} else if (hit.x > pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				} else if (hit.x > pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 					collideFromRight = true;
-				} else if (hit.x < pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				} else if (hit.x < pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 					collideFromLeft = true;
 				} 
 
@@ -128,9 +125,8 @@ namespace UnityStandardAssets.CrossPlatformInput{
 		void OnCollisionStay2D (Collision2D collision)
 		{
 			Collider2D coll = collision.collider;
-			float height=coll.gameObject.GetComponent<Collider2D>().bounds.size.x;
-			float width=coll.gameObject.GetComponent<Collider2D>().bounds.size.y;
-			float spriteWidth=coll.bounds.size.x;
+			float width=coll.bounds.size.x;
+			float height=coll.bounds.size.y;
 
 
 			if(coll.gameObject.tag=="lego"){
@@ -138,13 +134,13 @@ namespace UnityStandardAssets.CrossPlatformInput{
 				carpmadurumu=true;
 				Vector3 hit = collision.contacts[0].point;
 				Vector3 pCenter = coll.bounds.center;
-				if (hit.y > pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				if (hit.y > pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 					collideFromTop = true;
-				} else if (hit.y < pCenter.y&& hit.x < pCenter.x + height / 2 && hit.x > pCenter.x - height / 2) {
+				} else if (hit.y < pCenter.y&& hit.x < pCenter.x + width / 2 && hit.x > pCenter.x - width / 2) {
 					collideFromBottom = true;
-				} else if (hit.x > pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				} else if (hit.x > pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 					collideFromRight = true;
-				} else if (hit.x < pCenter.x&& hit.y < pCenter.y + width / 2 && hit.y > pCenter.y - width / 2) {
+				} else if (hit.x < pCenter.x&& hit.y < pCenter.y + height / 2 && hit.y > pCenter.y - height / 2) {
 					collideFromLeft = true;
 				} 
 
