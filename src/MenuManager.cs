@@ -209,8 +209,8 @@ public class MenuManager : MonoBehaviour
         
         
         
-        // -1 is SleepTimeout.NeverSleep, so the screen does not dim while the menu is open.
-        Screen.sleepTimeout = -1;
+        // The screen does not dim while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
 
