@@ -86,10 +86,10 @@ public class EnemyTests : GameTest
         Run("hit enemyMermi(Clone) Walls/sinir");
         Assert.Equal(4, Count("enemyMermi(Clone)"));
 
-        GameObject.Find("Tank").GetComponent<Rigidbody2D>().velocity = new Vector2(1, 1);
+        Get<Rigidbody2D>("Tank").velocity = new Vector2(1, 1);
         Run("hit enemyMermi(Clone) Tank");
         Assert.Equal((2, 3), (Game.can, Count("enemyMermi(Clone)")));
-        Assert.Equal(0f, GameObject.Find("Tank").GetComponent<Rigidbody2D>().velocity.magnitude);
+        Assert.Equal(0f, Get<Rigidbody2D>("Tank").velocity.magnitude);
         Assert.Single(AndroidJavaObject.calls, c => c.EndsWith("vibrate()"));
 
         PlayerPrefs.SetInt("vibrate", 0);
@@ -100,7 +100,7 @@ public class EnemyTests : GameTest
         Run("hit enemyMermi(Clone) Tank");
         Assert.Null(GameObject.Find("Player"));
         Assert.Equal(1, Count("patlama(Clone)"));
-        Assert.Contains(GameObject.Find("GameManager").GetComponent<AudioSource>().oneShots, clip => clip.name == "patlama");
+        Assert.Contains(Get<AudioSource>("GameManager").oneShots, clip => clip.name == "patlama");
         Assert.True(Game.gameOver);
     }
 }

@@ -81,9 +81,9 @@ public class MenuTests : GameTest
     {
         Run("click Canvas/Settingspanelen/music");
         Assert.Equal(0, PlayerPrefs.GetInt("music", 1));
-        Assert.False(GameObject.Find("MenuManager").GetComponent<AudioSource>().isPlaying);
+        Assert.False(Get<AudioSource>("MenuManager").isPlaying);
         Run("click Canvas/Settingspanelen/music");
-        Assert.True(GameObject.Find("MenuManager").GetComponent<AudioSource>().isPlaying);
+        Assert.True(Get<AudioSource>("MenuManager").isPlaying);
 
         Run("click Canvas/Settingspanelen/vibration");
         Assert.Equal((0, "off"), (PlayerPrefs.GetInt("vibrate", 1), Sprite("Canvas/Settingspanelen/vibration")));
@@ -110,7 +110,7 @@ public class MenuTests : GameTest
         Run("scene menu");
         Assert.False(Get<Toggle>("Canvas/Settingspanelen/sound").isOn || Get<Toggle>("Canvas/Settingspanelen/music").isOn);
         Assert.Equal(("off", "kontrol1"), (Sprite("Canvas/Settingspanelen/vibration"), Sprite("Canvas/Settingspanelen/kontrol")));
-        Assert.False(GameObject.Find("MenuManager").GetComponent<AudioSource>().isPlaying);
+        Assert.False(Get<AudioSource>("MenuManager").isPlaying);
         Assert.Equal((0, 0), (PlayerPrefs.GetInt("sound", 1), PlayerPrefs.GetInt("music", 1)));
     }
 

@@ -97,7 +97,7 @@ public class PlayerTests : GameTest
         Assert.Null(GameObject.Find("Enemy2"));
         Assert.Equal((1, 1), (Count("mermi(Clone)"), Count("patlama(Clone)")));
         Assert.Equal(1, Game.tankVurma);
-        Assert.Contains(GameObject.Find("GameManager").GetComponent<AudioSource>().oneShots, clip => clip.name == "patlama");
+        Assert.Contains(Get<AudioSource>("GameManager").oneShots, clip => clip.name == "patlama");
 
         // Ten seconds on, the blast is back in its pool and hidden, though its shell is gone.
         Object.Destroy(GameObject.Find("Enemy1"));

@@ -43,7 +43,7 @@ public class WaypointTests : GameTest
     {
         Run("scene waypoints", "wait 3.1");
         Assert.Contains("Cooltimer: 3 s geçti", Printed);
-        Assert.Null(GameObject.Find("WaypointManager").GetComponent<Cooltimer>());
+        Assert.Null(Get<Cooltimer>("WaypointManager"));
 
         int calls = 0;
         Component holder = Get<Transform>("Araba");
