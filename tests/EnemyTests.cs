@@ -4,7 +4,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-    static GameManager Game => Get<GameManager>("GameManager");
     static GameObject Shell => GameObject.Find("enemyMermi(Clone)");
     static int Shots(string enemy) => Get<AudioSource>(enemy + "/Turret").oneShots.Count;
 

@@ -35,6 +35,8 @@ public abstract class GameTest : IDisposable
 
     protected static T Get<T>(string path) => GameObject.Find(path).GetComponent<T>();
 
+    protected static GameManager Game => Get<GameManager>("GameManager");
+
     protected static int Count(string name) => Engine.Roots.Count(o => o.name == name);
 }
 

@@ -5,7 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static GameManager Game => Get<GameManager>("GameManager");
     static AudioSource Music => GameObject.Find("GameManager").GetComponents<AudioSource>()[1];
     static tanktakip Ads => Get<tanktakip>("Main Camera");
     static float Scale(string path) => GameObject.Find(path).transform.localScale.x;

@@ -7,7 +7,6 @@ public class PlayerTests : GameTest
     static Transform Tank => GameObject.Find("Tank").transform;
     static Transform Turret => GameObject.Find("Player/Turret").transform;
     static GameObject Shell => GameObject.Find("mermi(Clone)");
-    static GameManager Game => Get<GameManager>("GameManager");
 
     [Fact]
     public void LeftStickMovesAndTurnsTheTank()
